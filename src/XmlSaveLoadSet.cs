@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class XmlSaveLoadSet
+{
+    public static string mPath = "GamerBundle";
+}
