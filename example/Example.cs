@@ -37,7 +37,7 @@ public static class Example
         Console.WriteLine("NowUserID: " + GIDMgr.NowUserID());
         Console.WriteLine("GMsgLogin: " + GMsgLogin.sAccount + " " + GMsgLogin.sPassword);
         Console.Write("Open screens:");
-        foreach (Component aUI in new Component[] { TLoginManager.Self.mUI, TIDSetManager.Self.mUI, TIDBindMgr.Self.mUI, TIDInputManager.Self.mUI, TIDSelectManager.Self.mUI })
+        foreach (Component aUI in new Component[] { TConnectManager.Self, TLoginManager.Self.mUI, TIDSetManager.Self.mUI, TIDBindMgr.Self.mUI, TIDInputManager.Self.mUI, TIDSelectManager.Self.mUI })
         {
             if (aUI.gameObject.activeSelf)
                 Console.Write(" " + aUI.GetType().Name);

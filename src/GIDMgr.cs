@@ -27,7 +27,7 @@ public static class GIDMgr
         TConnectManager.Self.Open(true, 3);
         
 
-        string aAcount = iAcount.Replace("@", "%40");
+        string aAcount = iAcount;
         string aPassword = iPassword;
 
 
@@ -36,7 +36,7 @@ public static class GIDMgr
 
         string aAv = CSystem.cDeviceUniqueIdentifier;
         string aAp = GSecurity.Encrypt(aPassword);
-        string aAs = aAcount + "_" + iKind;
+        string aAs = aAcount.Replace("@", "%40") + "_" + iKind;
         string aTs = System.DateTime.Now.ToString("yyyyMMddHHmmss");
 
         string aCheckSum = (aTs.Substring(5, 3) + aAv + aTs.Substring(8, 4) + aAs + aAp + aTs.Substring(0, 6)).ToMD5();
@@ -67,12 +67,14 @@ public static class GIDMgr
 
         if (aWWW.text.Contains("Error") || aWWW.text == string.Empty)
         {
+            aWWW.Dispose();
             TConnectManager.Self.Open(false, 3);
             MInfoBox.Self.ShowMessage(TUITextManager.Self.GetUIText(200063), string.Empty);
             yield break;
         }
 
         string[] aDataAy = aWWW.text.Split(new char[] { '|' });
+        aWWW.Dispose();
 
         string aAccount = aDataAy[1];
         string aCheckMD5 = aDataAy[2];
@@ -86,6 +88,7 @@ public static class GIDMgr
                 if (aMD5 != aCheckMD5)
                 {
                     MInfoBox.Self.ShowMessage(TUITextManager.Self.GetUIText(200501), string.Empty);
+                    TConnectManager.Self.Open(false, 3);
                     yield break;
                 }
 
@@ -173,10 +176,10 @@ public static class GIDMgr
 
         string aUrl = CSystem.AcountSigninURL;
 
-        string aAcount = iAcount.Replace("@", "%40");
+        string aAcount = iAcount;
         string aPassword = iPassword;
 
-        string aAs = aAcount + "_" + iKind;
+        string aAs = aAcount.Replace("@", "%40") + "_" + iKind;
         string aTs = System.DateTime.Now.ToString("yyyyMMddHHmmss");
         string aAp = GSecurity.Encrypt(aTs.Substring(8, 4) + aPassword + aTs.Substring(5, 6));
 
@@ -201,16 +204,20 @@ public static class GIDMgr
             }
 
             MInfoBox.Self.ShowMessage(TUITextManager.Self.GetUIText(200063), string.Empty);
+            TConnectManager.Self.Open(false, 3);
             yield break;
         }
 
         if (aWWW.text.Contains("Error") || aWWW.text == string.Empty)
         {
+            aWWW.Dispose();
+            TConnectManager.Self.Open(false, 3);
             MInfoBox.Self.ShowMessage(TUITextManager.Self.GetUIText(200063), string.Empty);
             yield break;
         }
 
         string[] aDataAy = aWWW.text.Split(new char[] { '|' });
+        aWWW.Dispose();
 
 
         string aAccount = aDataAy[1];
@@ -231,6 +238,7 @@ public static class GIDMgr
                 if (aMD5 != aCheckMD5)
                 {
                     MInfoBox.Self.ShowMessage("非法帳號登入", string.Empty);
+                    TConnectManager.Self.Open(false, 3);
                     yield break;
                 }
 
@@ -375,7 +383,7 @@ public static class GIDMgr
         string[] aCodeAy = GSecurity.Decrypt(aData.CodeAy[iIdx]).Split(new char[] { ',' });
 
         sIsSetNowAcount = false;
-        MGameSys.Self.StartCoroutine(GetSignUp(aCodeAy[0], aCodeAy[1], aCodeAy[2]));
+        MGameSys.Self.StartCoroutine(GetSignUp(aCodeAy[0], string.Join(",", aCodeAy, 1, aCodeAy.Length - 2), aCodeAy[aCodeAy.Length - 1]));
     }
 
     public static void AlreadyLocalSign()
@@ -388,7 +396,7 @@ public static class GIDMgr
         string[] aCodeAy = GSecurity.Decrypt(aData.LocalCode).Split(new char[] { ',' });
         
         sIsSetNowAcount = false;
-        MGameSys.Self.StartCoroutine(GetSignUp(aCodeAy[0], aCodeAy[1], aCodeAy[2]));
+        MGameSys.Self.StartCoroutine(GetSignUp(aCodeAy[0], string.Join(",", aCodeAy, 1, aCodeAy.Length - 2), aCodeAy[aCodeAy.Length - 1]));
     }
 
     public static void SetNowAcount()
@@ -401,7 +409,7 @@ public static class GIDMgr
         string[] aCodeAy = GSecurity.Decrypt(aData.NowCode).Split(new char[] { ',' });
 
         sIsSetNowAcount = true;
-        MGameSys.Self.StartCoroutine(GetSignUp(aCodeAy[0], aCodeAy[1], aCodeAy[2]));
+        MGameSys.Self.StartCoroutine(GetSignUp(aCodeAy[0], string.Join(",", aCodeAy, 1, aCodeAy.Length - 2), aCodeAy[aCodeAy.Length - 1]));
     }
 
     public static string NowUserID()

@@ -33,8 +33,8 @@ public class GIDMgrTest
         Run(GIDMgr.GetSendBlindAcount("bind@x.com", "pw", "EMAIL"));
 
         TIDSetData aData = GIDMgr.GetData();
-        Assert.Equal("bind%40x.com", aData.NowAcount);
-        Assert.Equal("bind%40x.com", aData.LocalAcount);
+        Assert.Equal("bind@x.com", aData.NowAcount);
+        Assert.Equal("bind@x.com", aData.LocalAcount);
         char[] aUserID = GMsgLogin.sPassword.ToCharArray();
         Array.Reverse(aUserID);
         Assert.Equal(new string(aUserID), GMsgLogin.sAccount);
@@ -47,24 +47,24 @@ public class GIDMgrTest
         Run(GIDMgr.GetSendBlindAcount("other@x.com", "pw", "EMAIL"));
         Run(GIDMgr.GetSendBlindAcount("local@x.com", "pw", "FB"));
         GIDMgr.AlreadyLocalSign();
-        Assert.Equal("local%40x.com", GIDMgr.NowUserID());
+        Assert.Equal("local@x.com", GIDMgr.NowUserID());
         string aLocalUserID = GMsgLogin.sPassword;
 
         Run(GIDMgr.GetSignUp("other@x.com", "pw", "EMAIL"));
         TIDSetData aData = GIDMgr.GetData();
-        Assert.Equal("other%40x.com", aData.AccountAy[0]);
-        Assert.Equal("other%40x.com,pw,EMAIL", GSecurity.Decrypt(aData.CodeAy[0]));
+        Assert.Equal("other@x.com", aData.AccountAy[0]);
+        Assert.Equal("other@x.com,pw,EMAIL", GSecurity.Decrypt(aData.CodeAy[0]));
         Assert.Equal(1, aData.Idx);
 
         GIDMgr.AlreadyLocalSign();
         GIDMgr.AlreadySignUp(0);
-        Assert.Equal("other%40x.com", GIDMgr.NowUserID());
+        Assert.Equal("other@x.com", GIDMgr.NowUserID());
         Assert.NotEqual(aLocalUserID, GMsgLogin.sPassword);
 
         Assert.True(TLoginManager.Self.mUI.gameObject.activeSelf);
         GIDMgr.SetNowAcount();
         Assert.False(TLoginManager.Self.mUI.gameObject.activeSelf);
-        Assert.Equal("other%40x.com", TLoginManager.Self.mUI.mUserID.text);
+        Assert.Equal("other@x.com", TLoginManager.Self.mUI.mUserID.text);
     }
 
     [Fact]
@@ -90,6 +90,7 @@ public class GIDMgrTest
         Run(iBind ? GIDMgr.GetSendBlindAcount(iAcount, iPassword, "EMAIL") : GIDMgr.GetSignUp(iAcount, iPassword, "EMAIL"));
         Assert.True(MInfoBox.Self.gameObject.activeSelf);
         Assert.Equal(TUITextManager.Self.GetUIText(iTextID), MInfoBox.Self.mMessage.text);
+        Assert.False(TConnectManager.Self.gameObject.activeSelf);
     }
 
     [Fact]
@@ -110,7 +111,7 @@ public class GIDMgrTest
     {
         CSystem.cLanguage = "HK";
         Run(GIDMgr.GetSendBlindAcount("hk@x.com", "pw", "EMAIL"));
-        Assert.Equal("hk%40x.com", GIDMgr.NowUserID());
+        Assert.Equal("hk@x.com", GIDMgr.NowUserID());
         Assert.True(File.Exists(Application.persistentDataPath + "/" + XmlSaveLoadSet.mPath + "/AcountHK.xml"));
 
         CSystem.cLanguage = "TW";
