@@ -27,16 +27,12 @@ public static class GIDMgr
         TConnectManager.Self.Open(true, 3);
         
 
-        string aAcount = iAcount;
-        string aPassword = iPassword;
-
-
         string aUrl = CSystem.AcountSignUpURL;
         string aOs = "android";
 
         string aAv = CSystem.cDeviceUniqueIdentifier;
-        string aAp = GSecurity.Encrypt(aPassword);
-        string aAs = aAcount.Replace("@", "%40") + "_" + iKind;
+        string aAp = GSecurity.Encrypt(iPassword);
+        string aAs = iAcount.Replace("@", "%40") + "_" + iKind;
         string aTs = System.DateTime.Now.ToString("yyyyMMddHHmmss");
 
         string aCheckSum = (aTs.Substring(5, 3) + aAv + aTs.Substring(8, 4) + aAs + aAp + aTs.Substring(0, 6)).ToMD5();
@@ -50,8 +46,7 @@ public static class GIDMgr
 
         if (aWWW.error != null && aWWW.error != string.Empty)
         {
-            string aError = aWWW.error;
-            Debug.Log(aError);
+            Debug.Log(aWWW.error);
             try
             {
                 aWWW.Dispose();
@@ -97,11 +92,11 @@ public static class GIDMgr
 
                 TIDSetData aData = GetData();
 
-                aData.NowAcount = aAcount;
-                aData.LocalAcount = aAcount;
+                aData.NowAcount = iAcount;
+                aData.LocalAcount = iAcount;
 
-                aData.NowCode = GSecurity.Encrypt(aAcount + "," + aPassword + "," + iKind);
-                aData.LocalCode = GSecurity.Encrypt(aAcount + "," + aPassword + "," + iKind);
+                aData.NowCode = GSecurity.Encrypt(iAcount + "," + iPassword + "," + iKind);
+                aData.LocalCode = GSecurity.Encrypt(iAcount + "," + iPassword + "," + iKind);
 
                 if (CSystem.cLanguage == "HK")
                 {
@@ -176,12 +171,9 @@ public static class GIDMgr
 
         string aUrl = CSystem.AcountSigninURL;
 
-        string aAcount = iAcount;
-        string aPassword = iPassword;
-
-        string aAs = aAcount.Replace("@", "%40") + "_" + iKind;
+        string aAs = iAcount.Replace("@", "%40") + "_" + iKind;
         string aTs = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-        string aAp = GSecurity.Encrypt(aTs.Substring(8, 4) + aPassword + aTs.Substring(5, 6));
+        string aAp = GSecurity.Encrypt(aTs.Substring(8, 4) + iPassword + aTs.Substring(5, 6));
 
         string aCheckSum = (aAs + aTs.Substring(6, 2) + aAp + aTs.Substring(8, 6)).ToMD5();
 
@@ -193,8 +185,7 @@ public static class GIDMgr
 
         if (aWWW.error != null && aWWW.error != string.Empty)
         {
-            string aError = aWWW.error;
-            Debug.Log(aError);
+            Debug.Log(aWWW.error);
             try
             {
                 aWWW.Dispose();
@@ -225,8 +216,6 @@ public static class GIDMgr
 
 
 
-
-        TIDSetData aData;
         switch (aDataAy[0])
         {
             case "0":   //帳密輸入錯誤
@@ -244,32 +233,32 @@ public static class GIDMgr
 
                 string[] aAccountAy = aAccount.Split(new char[] { '_' });
                 string aUserAcount = GSecurity.Decrypt(aAccountAy[0]).Substring(5, aAccountAy[1].ToInt());
-	            aData = GetData();
+	            TIDSetData aData = GetData();
 	            bool aIsRepeat = false;
 	            for (int i = 0; i < aData.AccountAy.Length; i++)
 	            {
-	                if (aData.AccountAy[i] == aAcount)
+	                if (aData.AccountAy[i] == iAcount)
 	                {
 	                    aIsRepeat = true;
 	                    break;
 	                }
 	            }
 
-	            if (aData.LocalAcount == aAcount)
+	            if (aData.LocalAcount == iAcount)
 	            {
                     aIsRepeat = true;
 	            }
 
-	            aData.NowAcount = aAcount;
+	            aData.NowAcount = iAcount;
 	            if (aIsRepeat == false)
 	            {
-                    aData.AccountAy[aData.Idx] = aAcount;
-	                aData.CodeAy[aData.Idx] = GSecurity.Encrypt(aAcount + "," + aPassword + "," + iKind);
+                    aData.AccountAy[aData.Idx] = iAcount;
+	                aData.CodeAy[aData.Idx] = GSecurity.Encrypt(iAcount + "," + iPassword + "," + iKind);
 
 
 	                aData.Idx += 1;
 	            }
-                aData.NowCode = GSecurity.Encrypt(aAcount + "," + aPassword + "," + iKind);
+                aData.NowCode = GSecurity.Encrypt(iAcount + "," + iPassword + "," + iKind);
 
 
 	            if (aData.Idx == 5) 
