@@ -275,7 +275,7 @@ public static class GIDMgr
                     XmlSaveLoad<TIDSetData>.SaveXML(cSignupPath, aData);
                 }
                 
-                GMsgLogin.SetAccountPassword(Extension.Reverse(aUserAcount), aUserAcount);
+                GMsgLogin.SetAccountPassword(aUserAcount.Reverse(), aUserAcount);
 
                 
 
