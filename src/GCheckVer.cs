@@ -22,8 +22,6 @@ public static class GCheckVer
         {
             Debug.Log("creat VerData");
             aVerData = new TVerData(CSystem.Ver);
-
-            aVerData.Ver = CSystem.Ver;
         }
 
         if (aVerData.Ver != CSystem.Ver)
