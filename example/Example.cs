@@ -27,7 +27,7 @@ public static class Example
                 GIDMgr.SetNowAcount();
                 break;
             case "reset":
-                GIDMgr.ResetAocunt();
+                GIDMgr.ResetAccount();
                 break;
         }
 

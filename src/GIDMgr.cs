@@ -408,7 +408,7 @@ public static class GIDMgr
         return aData.NowAcount;
     }
 
-    public static void ResetAocunt()
+    public static void ResetAccount()
     {
         TIDSetData aData = new TIDSetData();
         if (CSystem.cLanguage == "HK")

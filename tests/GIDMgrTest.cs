@@ -71,7 +71,7 @@ public class GIDMgrTest
     public void ResetEmptiesSavedAccounts()
     {
         Run(GIDMgr.GetSendBlindAcount("reset@x.com", "pw", "EMAIL"));
-        GIDMgr.ResetAocunt();
+        GIDMgr.ResetAccount();
         Assert.Null(GIDMgr.NowUserID());
         Assert.Null(GIDMgr.GetData().LocalAcount);
     }
